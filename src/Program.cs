@@ -13,6 +13,6 @@ internal static class Program
         Application.EnableVisualStyles();
         Application.SetCompatibleTextRenderingDefault(false);
         // Run blocks until the main form closes.
-        Application.Run(new MainForm());
+        Application.Run(new SlideshowForm());
     }
 }
