@@ -219,12 +219,14 @@ public sealed class SlideshowForm : Form {
             Timer consoleConfigTimer = new Timer();
             consoleConfigTimer.Interval = 5000;
 
-            // This timer is never stopped, so a new panel is added every 5 seconds.
+            // The timer stops on its first tick, so one panel is added, in front of pictureMain.
             consoleConfigTimer.Tick += (sender2, e2) => {
+                consoleConfigTimer.Stop();
                 FolderListPanel nDialog = new FolderListPanel();
                 nDialog.Mode(DisplayMode.StorageLocations);
 
                 this.Controls.Add(nDialog);
+                nDialog.BringToFront();
             };
 
             consoleConfigTimer.Start();
