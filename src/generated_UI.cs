@@ -171,8 +171,8 @@ public sealed class SlideshowForm : Form {
     }
 
     private void SnapshotUI_Load(object sender, System.EventArgs e) {
-        // This graphics object is replaced on every tick, so it is only used until the first
-        // frame.
+        // This graphics object is replaced and disposed on the first tick, so it is only used
+        // until the first frame.
         g = pictureMain.CreateGraphics();
         PlayConnectIntro();
     }
@@ -197,17 +197,20 @@ public sealed class SlideshowForm : Form {
     /// </summary>
     private void Time1_tick(object sender, EventArgs e) {
 
-        // Each tick allocates a new 1024x768 bitmap, and its Graphics object is never disposed
-        // here.
+        // Each tick draws on a new 1024x768 bitmap; the previous Graphics object and the bitmap
+        // it replaces are disposed.
         if (connectCounter < 6517) {
         
             Bitmap bmp = new Bitmap(1024, 768);
 
+            g.Dispose();
             g = Graphics.FromImage(bmp);
             g.DrawString(connectText[connectCounter],
                 this.Font, BrushWhite, 0, 0);
             
+            Image previous = pictureMain.Image;
             pictureMain.Image = bmp;
+            if (previous != null) previous.Dispose();
             connectCounter++;
         }
         else {
