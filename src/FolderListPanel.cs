@@ -24,7 +24,7 @@ public sealed partial class FolderListPanel : UserControl
         _mode = value;
     }
 
-    private void DialogOpenButton_Click(object sender, EventArgs e)
+    private void buttonAdd_Click(object sender, EventArgs e)
     {
         // Let the user pick a folder and add it to the list.
         DialogResult dialogResult = folderBrowserDialog1.ShowDialog();
@@ -39,7 +39,7 @@ public sealed partial class FolderListPanel : UserControl
         }
     }
 
-    private void DialogCloseButton_Click(object sender, EventArgs e)
+    private void buttonRemove_Click(object sender, EventArgs e)
     {
         if (listView_fileFolders.SelectedIndices.Count >= 1)
         {

@@ -13,7 +13,7 @@ public class FolderListPanelTests
             form.Controls.Add(panel);
             form.Show();
             ListView list = (ListView)panel.Controls.Find("listView_fileFolders", true).Single();
-            Button remove = (Button)panel.Controls.Find("Addbutton", true).Single();
+            Button remove = (Button)panel.Controls.Find("buttonRemove", true).Single();
             Assert.Equal("Remove", remove.Text);
             foreach (string path in new[] { "/a", "/b", "/c", "/d" })
             {
