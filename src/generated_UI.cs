@@ -84,7 +84,7 @@ public sealed partial class FolderListPanel : UserControl {
 		this.AutoScaleDimensions = new SizeF(6F, 13F);
 		this.AutoScaleMode = AutoScaleMode.Font;
 		this.Controls.Add(this.GB1);
-		this.Name = @"NetworkTrafficDialog";
+		this.Name = @"FolderListPanel";
 		this.Size = new Size(544, 240);
 		this.GB1.ResumeLayout(false);
 		this.ResumeLayout(false);
@@ -225,11 +225,11 @@ public sealed class SlideshowForm : Form {
             // The timer stops on its first tick, so one panel is added, in front of pictureMain.
             consoleConfigTimer.Tick += (sender2, e2) => {
                 consoleConfigTimer.Stop();
-                FolderListPanel nDialog = new FolderListPanel();
-                nDialog.Mode(DisplayMode.StorageLocations);
+                FolderListPanel folderListPanel = new FolderListPanel();
+                folderListPanel.Mode(DisplayMode.StorageLocations);
 
-                this.Controls.Add(nDialog);
-                nDialog.BringToFront();
+                this.Controls.Add(folderListPanel);
+                folderListPanel.BringToFront();
             };
 
             consoleConfigTimer.Start();
