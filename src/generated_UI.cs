@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 public sealed partial class FolderListPanel : UserControl {
 	private IContainer components = null;
-	private GroupBox GB1;
+	private GroupBox groupBoxLocations;
 	private Button buttonRemove;
 	private Button buttonAdd;
 	private ListView listView_fileFolders;
@@ -23,7 +23,7 @@ public sealed partial class FolderListPanel : UserControl {
 		base.Dispose(disposing);
 	}
 	private void InitializeComponent() {
-		this.GB1 = new GroupBox();
+		this.groupBoxLocations = new GroupBox();
 		this.progressBar1 = new ProgressBar();
 		this.buttonRemove = new Button();
 		this.buttonAdd = new Button();
@@ -32,19 +32,19 @@ public sealed partial class FolderListPanel : UserControl {
 		this.column_Paths = new ColumnHeader();
 		this.buttonSnapshot = new Button();
 		this.folderBrowserDialog1 = new FolderBrowserDialog();
-		this.GB1.SuspendLayout();
+		this.groupBoxLocations.SuspendLayout();
 		this.SuspendLayout();
-		this.GB1.Controls.Add(this.progressBar1);
-		this.GB1.Controls.Add(this.buttonRemove);
-		this.GB1.Controls.Add(this.buttonAdd);
-		this.GB1.Controls.Add(this.listView_fileFolders);
-		this.GB1.Controls.Add(this.buttonSnapshot);
-		this.GB1.Location = new Point(3, 3);
-		this.GB1.Name = @"GB1";
-		this.GB1.Size = new Size(531, 228);
-		this.GB1.TabIndex = 4;
-		this.GB1.TabStop = false;
-		this.GB1.Text = @"Storage Location with files on it";
+		this.groupBoxLocations.Controls.Add(this.progressBar1);
+		this.groupBoxLocations.Controls.Add(this.buttonRemove);
+		this.groupBoxLocations.Controls.Add(this.buttonAdd);
+		this.groupBoxLocations.Controls.Add(this.listView_fileFolders);
+		this.groupBoxLocations.Controls.Add(this.buttonSnapshot);
+		this.groupBoxLocations.Location = new Point(3, 3);
+		this.groupBoxLocations.Name = @"groupBoxLocations";
+		this.groupBoxLocations.Size = new Size(531, 228);
+		this.groupBoxLocations.TabIndex = 4;
+		this.groupBoxLocations.TabStop = false;
+		this.groupBoxLocations.Text = @"Storage Location with files on it";
 		this.progressBar1.Location = new Point(6, 199);
 		this.progressBar1.Name = @"progressBar1";
 		this.progressBar1.Size = new Size(438, 23);
@@ -83,10 +83,10 @@ public sealed partial class FolderListPanel : UserControl {
 		this.buttonSnapshot.Click += new System.EventHandler(this.buttonSnapshot_Click);
 		this.AutoScaleDimensions = new SizeF(6F, 13F);
 		this.AutoScaleMode = AutoScaleMode.Font;
-		this.Controls.Add(this.GB1);
+		this.Controls.Add(this.groupBoxLocations);
 		this.Name = @"FolderListPanel";
 		this.Size = new Size(544, 240);
-		this.GB1.ResumeLayout(false);
+		this.groupBoxLocations.ResumeLayout(false);
 		this.ResumeLayout(false);
 	}
 }
