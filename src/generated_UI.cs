@@ -181,7 +181,7 @@ public sealed class SlideshowForm : Form {
         connectCounter = 0;
         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
         timer.Interval = COUNTCONNECT_LINES;
-        timer.Tick += new System.EventHandler(this.Time1_tick);
+        timer.Tick += new System.EventHandler(this.timer_Tick);
 
         WindowsReadySound.Stop();
         WindowsReadySound.Play();
@@ -195,7 +195,7 @@ public sealed class SlideshowForm : Form {
     /// Draws the next text frame on each tick; after the last frame
     /// a follow-up timer is started.
     /// </summary>
-    private void Time1_tick(object sender, EventArgs e) {
+    private void timer_Tick(object sender, EventArgs e) {
 
         // Each tick draws on a new 1024x768 bitmap; the previous Graphics object and the bitmap
         // it replaces are disposed.
