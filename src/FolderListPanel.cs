@@ -29,9 +29,7 @@ public sealed partial class FolderListPanel : UserControl
         // Let the user pick a folder and add it to the list.
         DialogResult dialogResult = folderBrowserDialog1.ShowDialog();
         // Any result other than OK, for example Cancel, adds nothing.
-        bool bool_selectedOk = (dialogResult == DialogResult.OK);
-
-        if (bool_selectedOk)
+        if (dialogResult == DialogResult.OK)
         {
             // Only the path is added, into the first column. The same path can be added more than
             // once.

@@ -189,11 +189,10 @@ public static class RegistryScanner
     {
         // MyComputer\HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft....
 
-        String ret = origName.Substring(origName.IndexOf(@"\") + 1);
         // Everything up to and including the first backslash is dropped. For example,
         // "HKEY_LOCAL_MACHINE\SOFTWARE\X" becomes "SOFTWARE\X". A name without a backslash comes
         // back unchanged, because IndexOf returns -1.
-        return ret;
+        return origName.Substring(origName.IndexOf(@"\") + 1);
     }
 
     /// <summary>

@@ -151,8 +151,6 @@ public sealed class SlideshowForm : Form {
 
     private System.Drawing.SolidBrush BrushWhite = new System.Drawing.SolidBrush(System.Drawing.Color.White);
 
-    private string tmpString = string.Empty;
-
     /// <summary>
     /// One slot per frame. The frame count 6517 is repeated in the loader and in the tick handler,
     /// and all three must match.
