@@ -6,6 +6,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
+// Mono's Windows Forms and libgdiplus crash when two tests open windows on two threads at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class SlideshowFormTests
 {
     private static void PumpFor(int milliseconds, Func<bool> done)
